@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.InteropServices;
+using System.ComponentModel;
+using System.Security.Principal;
+using Microsoft.Win32;
+
+namespace PriviZo.Core.DeviceDetector
+{
+    public partial class TStartHelper
+    {
+        #region API
+        [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint="FindWindow", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+        private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+        [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint="SendMessage")]
+        private static extern int SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, string lParam);
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint="FindWindowEx")]
+        private static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
+
+        #endregion
+
+        #region 单例化
+
+        private static TStartHelper _instance;
+        public static TStartHelper Instance
+        {
+            get
+            {
+                return _instance;
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Cleared only by the completed handlers; RunWorkerCompleted fires even when DoWork
+        /// throws, so a failed run still clears them.
+        /// </summary>
+        private static bool _checkTStart = false;
+        private static bool _isDoCdrom = false;
+
+        /// <summary>
+        /// Runs as a DoWork handler on a thread-pool thread, so nothing it calls may touch form
+        /// controls directly.
+        /// </summary>
+        private static void ClosePctool(object sender, DoWorkEventArgs e)
+        {
+            ClosePcToolsWindows(400);
+        }
+
+        private static void RunWorker1(object sender, RunWorkerCompletedEventArgs e)
+        {
+        }
+
+        private static void RunWorker2(object sender, RunWorkerCompletedEventArgs e)
+        {
+            _checkTStart = false;
+        }
+
+        private static void RunWorker5_Completed(object sender, RunWorkerCompletedEventArgs e) 
+        {
+            _isDoCdrom = false;
+        }
+    }
+}
