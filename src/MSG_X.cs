@@ -41,6 +41,54 @@ namespace PriviZo.Core.DeviceDetector
         DoDriverDetchHandler m_detchHandler;
         DoDriverDetchHandler m_removeHandler;
 
+        /// <summary>
+        /// From here on no event is raised.
+        /// </summary>
+        private void MSG_X_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            isClosing = true;
+        }
+
+        /// <summary>
+        /// On a device arrival, removal or device-tree change, rescans the bus and raises
+        /// OnDriverDetch for each driver that came and OnDriverRemove for each driver that went.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_DEVICECHANGE && !isClosing && !MsgLock)
+            {
+                int eventType = m.WParam.ToInt32();
+                if (eventType == DBT_DEVICEARRIVAL || eventType == DBT_DEVICEREMOVECOMPLETE || eventType == DBT_DEVNODES_CHANGED)
+                {
+                    MsgLock = true;
+                    try
+                    {
+                        List<DriverInfo> driverLists = DriverHelper.EnumUsbDevices(m_driverInfos);
+                        foreach (DriverInfo driverInfo in driverLists)
+                        {
+                            if (!m_TmpDriverLists.Contains(driverInfo) && OnDriverDetch != null)
+                            {
+                                OnDriverDetch(driverInfo);
+                            }
+                        }
+                        foreach (DriverInfo driverInfo in m_TmpDriverLists)
+                        {
+                            if (!driverLists.Contains(driverInfo) && OnDriverRemove != null)
+                            {
+                                OnDriverRemove(driverInfo);
+                            }
+                        }
+                        m_TmpDriverLists = driverLists;
+                    }
+                    finally
+                    {
+                        MsgLock = false;
+                    }
+                }
+            }
+            base.WndProc(ref m);
+        }
+
         #region Dispose
         /// <summary> 
         /// Clean up any resources being used.

@@ -47,6 +47,32 @@ namespace PriviZo.Core.DeviceDetector
             ClosePcToolsWindows(400);
         }
 
+        #region 定义使用的字符串
+
+        private const int WM_CLOSE = 0x0010;
+
+        /// <summary>
+        /// Titles of the PC-tool windows to close; FindWindow matches each one whole.
+        /// </summary>
+        private static string[] PCTOOLS_TITLES = new string[] { "QQ电脑管家", "腾讯电脑管家" };
+        #endregion
+
+        /// <summary>
+        /// Waits delay milliseconds, then asks each PC-tool window found to close.
+        /// </summary>
+        private static void ClosePcToolsWindows(int delay)
+        {
+            System.Threading.Thread.Sleep(delay);
+            foreach (string title in PCTOOLS_TITLES)
+            {
+                IntPtr hWnd = FindWindow(null, title);
+                if (hWnd != IntPtr.Zero)
+                {
+                    SendMessage(hWnd, WM_CLOSE, IntPtr.Zero, null);
+                }
+            }
+        }
+
         private static void RunWorker1(object sender, RunWorkerCompletedEventArgs e)
         {
         }

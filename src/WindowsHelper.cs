@@ -30,6 +30,58 @@ namespace PriviZo.Core.DeviceDetector
 
         private static object sync = new Object();
 
+        /// <summary>
+        /// 开始，timeOut秒后超时: starts the worker unless it is still busy, and returns at once.
+        /// </summary>
+        public static void StartKillProcess(int timeOut)
+        {
+            lock (sync)
+            {
+                if (worker != null && worker.IsBusy)
+                {
+                    return;
+                }
+                worker = new BackgroundWorker();
+                worker.DoWork += new DoWorkEventHandler(KillProcess);
+                worker.RunWorkerAsync(timeOut);
+            }
+        }
+
+        /// <summary>
+        /// Until the timeout, looks for each dialog title every half second and kills the process
+        /// that owns the window found.
+        /// </summary>
+        private static void KillProcess(object sender, DoWorkEventArgs e)
+        {
+            string[] titles = new string[] { SZN_TITLE, US_TITLE, TZN_TITLE, VISTA_SZN_TITLE, VISTA_TZN_TITLE };
+            DateTime end = DateTime.Now.AddSeconds((int)e.Argument);
+            while (DateTime.Now < end)
+            {
+                foreach (string title in titles)
+                {
+                    IntPtr hWnd = FindWindow(null, title);
+                    int processId;
+                    if (hWnd == IntPtr.Zero || GetWindowThreadProcessId(hWnd, out processId) == 0)
+                    {
+                        continue;
+                    }
+                    try
+                    {
+                        System.Diagnostics.Process.GetProcessById(processId).Kill();
+                    }
+                    catch (ArgumentException)
+                    {
+                        // The process has gone already.
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // It exited between the lookup and the kill.
+                    }
+                }
+                System.Threading.Thread.Sleep(500);
+            }
+        }
+
         #region 定义使用的字符串
 
         /// <summary>
