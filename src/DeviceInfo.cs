@@ -24,7 +24,7 @@ namespace PriviZo.Core.DeviceDetector
         }
 
         public DeviceInfo(string deviceType, string hardwareId, string driverGuid,string attachedTo)
-            : this(deviceType, hardwareId, driverGuid, string.Empty, attachedTo)
+            : this(deviceType, hardwareId, driverGuid, attachedTo, string.Empty)
         {
         }
 

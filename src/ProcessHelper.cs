@@ -32,7 +32,7 @@ namespace PriviZo.Core.DeviceDetector
             public int dwSize;
             public int cntUsage;
             public int th32ProcessID;
-            public int th32DefaultHeapID;
+            public IntPtr th32DefaultHeapID;
             public int th32ModuleID;
             public int cntThreads;
             public int th32ParentProcessID;

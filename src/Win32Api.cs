@@ -85,7 +85,7 @@ namespace PriviZo.Core.DeviceDetector
         [DllImport("setupapi.dll", SetLastError = true)]
         public static extern bool SetupDiGetDeviceInstanceId(
             IntPtr DeviceInfoSet,
-            SP_DEVINFO_DATA_A DeviceInfoData,
+            ref SP_DEVINFO_DATA_A DeviceInfoData,
             StringBuilder DeviceInstanceId,
             UInt32 DeviceInstanceIdSize,
             UInt32 RequiredSize);
@@ -151,8 +151,8 @@ namespace PriviZo.Core.DeviceDetector
         {
             public Int32 cbSize;
             public Guid classGuid;
-            public IntPtr devInst;
-            public ulong reserved;
+            public UInt32 devInst;
+            public IntPtr reserved;
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace PriviZo.Core.DeviceDetector
             public IntPtr dbch_handle;
             public IntPtr dbch_hdevnotify;
             public Guid dbch_eventguid;
-            public long dbch_nameoffset;
+            public int dbch_nameoffset;
             public byte dbch_data;
             public byte dbch_data1;
         }

@@ -88,7 +88,7 @@ namespace PriviZo.Core.DeviceDetector
         /// FindWindow matches the whole title exactly, so each string must equal the localised
         /// dialog title character for character.
         /// </summary>
-        private static string SZN_TITLE = "安装驱动程序軟體";
+        private static string SZN_TITLE = "安装驱动程序软件";
         private static string US_TITLE = "Windows 安全性";
         private static string TZN_TITLE = "安装文件";
         private static string VISTA_SZN_TITLE = "安裝裝置驅動程式 - 安全性警告";
