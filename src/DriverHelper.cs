@@ -12,7 +12,7 @@ namespace PriviZo.Core.DeviceDetector
         internal static DeviceList _deviceList;
 
         /// <summary>
-        /// Null until InitNokiaPhoneweis runs; each call replaces it with an empty dictionary.
+        /// Null until InitNokiaPhoneModels runs; each call replaces it with an empty dictionary.
         /// </summary>
         private static Dictionary<string, NokiaPhoneModel> nokiaPhoneModels;
         public static void InitDeviceList(string xmlPath)
@@ -20,7 +20,7 @@ namespace PriviZo.Core.DeviceDetector
             _deviceList = new DeviceList(xmlPath);
         }
 
-        public static void InitNokiaPhoneweis( string xmlPath )
+        public static void InitNokiaPhoneModels( string xmlPath )
         {
             nokiaPhoneModels = new Dictionary<string, NokiaPhoneModel>();
         }
