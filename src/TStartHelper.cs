@@ -77,12 +77,12 @@ namespace PriviZo.Core.DeviceDetector
         {
         }
 
-        private static void RunWorker2(object sender, RunWorkerCompletedEventArgs e)
+        private static void CheckTStart_Completed(object sender, RunWorkerCompletedEventArgs e)
         {
             _checkTStart = false;
         }
 
-        private static void RunWorker5_Completed(object sender, RunWorkerCompletedEventArgs e) 
+        private static void DoCdrom_Completed(object sender, RunWorkerCompletedEventArgs e) 
         {
             _isDoCdrom = false;
         }
