@@ -30,10 +30,7 @@ namespace PriviZo.Core.DeviceDetector
             {
                 foreach (DataRow dr in _dtblDevices.Rows)
                 {
-                    string dType = dr["DeviceType"].ToString();
-                    string hId = dr["HardwareId"].ToString();
-                    string cId = dr["CompositeId"].ToString();
-                    AddDevices(dType, hId, cId, false);
+                    AddDevices(dr["DeviceType"].ToString(), dr["HardwareId"].ToString(), dr["CompositeId"].ToString(), false);
                 }
             }
         }
